@@ -84,9 +84,6 @@ public static class Host
             case "show":
                 Console.WriteLine($"{b.name}: active {b.activeSelf}, at {b.transform.position}, facing {b.transform.forward}, gravity {Physics.gravity}");
                 break;
-            default:
-                Console.WriteLine("Unknown command: " + line);
-                break;
         }
     }
 

@@ -13,7 +13,7 @@ public class flyObject : MonoBehaviour
     public GameObject Parachute;
     public GameObject parachuteButton;
     private float lookSpeed=.7f;
-    private float moveSpeed = .7f;
+    private float moveSpeed = 21f;
     public GameObject ObjectivePanel;
     public GameObject GameOverPanel;
     bool isLanded;
@@ -50,8 +50,8 @@ public class flyObject : MonoBehaviour
         // axis.
         myCamera.transform.localRotation = Quaternion.AngleAxis(rotationX, Vector3.up);
         myCamera.transform.localRotation *= Quaternion.AngleAxis(rotationY, Vector3.left);
-        transform.position += transform.forward * moveSpeed * CF2Input.GetAxis("Joystick Move Y");
-        transform.position += transform.right * moveSpeed * CF2Input.GetAxis("Joystick Move X");
+        transform.position += transform.forward * moveSpeed * CF2Input.GetAxis("Joystick Move Y") * Time.deltaTime;
+        transform.position += transform.right * moveSpeed * CF2Input.GetAxis("Joystick Move X") * Time.deltaTime;
 
     }
 

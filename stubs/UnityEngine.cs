@@ -28,7 +28,7 @@ public static class UnityMath
 
 public static class Mathf { public static float Clamp(float value, float min, float max) => Math.Clamp(value, min, max); }
 public static class Physics { public static Vector3 gravity; }
-public static class Time { public static float timeScale; }
+public static class Time { public static float timeScale, deltaTime; }
 public enum KeyCode { I }
 public static class Input
 {
@@ -112,7 +112,7 @@ public static class Engine
 
     public static void Frame(float deltaTime)
     {
-        now += (decimal)(deltaTime * Time.timeScale);
+        now += (decimal)(Time.deltaTime = deltaTime * Time.timeScale);
         var behaviours = GameObject.ActiveScripts().FindAll(b => b.enabled);
         foreach (var b in behaviours.Where(b => !b.started)) { b.started = true; Call(b, "Start"); }
         foreach (var b in behaviours) Call(b, "Update");

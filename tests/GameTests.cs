@@ -71,7 +71,8 @@ public class GameTests
         Play("click Jump", "input Mouse X 30", "input Mouse Y 1000", "input Joystick Move X 1", "input Joystick Move Y 1", "wait 0.1");
         Assert.Equal(1, Get<Transform>("Camera").forward.Y, 3);
         Assert.Equal(MathF.Cos(21 * MathF.PI / 180), Get<Transform>("Camera").right.X, 3);
-        Assert.Equal(new(0.7f, 0, 0.7f), Get<Transform>("SkyDiver").position);
+        Engine.Frame(0.2f);
+        Assert.Equal(0, System.Numerics.Vector3.Distance(new(6.3f, 0, 6.3f), Get<Transform>("SkyDiver").position), 3);
     }
 
     [Fact]
