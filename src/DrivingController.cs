@@ -31,14 +31,14 @@ public class DrivingController : MonoBehaviour
          rccCamera.SetActive(true);
          rccCamera.GetComponent<RCC_Camera>().playerCar = transform;
          MapCanvasController.Instance.playerTransform = transform;
-         StartCoroutine(isEnteredTrue());
+         StartCoroutine(SetEnteredLater());
          // Stops OnTriggerStay repeating entry every physics step while the button is held.
          GetComponent<SphereCollider>().enabled = false;
          print("Entered");
       }
    }
 
-   IEnumerator isEnteredTrue()
+   IEnumerator SetEnteredLater()
    {
       // Delay keeps the entering press from also triggering exit.
       yield return new WaitForSeconds(4f);
